@@ -153,8 +153,7 @@ namespace SharedDataContract
         /// </summary>
         public int GetHashCode(Person obj)
         {
-            var hashpersonname = obj.Name.ToLower().GetHashCode();
-            return hashpersonname;
+            return obj.Name.ToLower().GetHashCode();
         }
 
         #endregion
