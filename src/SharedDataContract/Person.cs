@@ -130,7 +130,7 @@ namespace SharedDataContract
         public bool Equals(Person other)
         {
             if (other == null) return false;
-            if ((Object)other == (Object)this) return true;
+            if (other == this) return true;
             // ToLower follows the current culture, while CompareTo and Compare use ordinal rules,
             // so the two can disagree for some letters.
             return Name.ToLower() == other.Name.ToLower();
