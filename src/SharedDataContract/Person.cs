@@ -87,7 +87,7 @@ namespace SharedDataContract
         /// Empty hook: the setters call it, but nothing is raised and the class does not implement
         /// INotifyPropertyChanged.
         /// </summary>
-        protected void OnPropertyChanged(string propValue)
+        protected void OnPropertyChanged(string propertyName)
         {
         }
 
